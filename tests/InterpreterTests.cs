@@ -43,7 +43,7 @@ namespace MeowMur_Interpreater.Tests
 
         static string Lines(params string[] lines)
         {
-            return string.Join("", Array.ConvertAll(lines, line => line + Environment.NewLine));
+            return string.Join(Environment.NewLine, lines) + Environment.NewLine;
         }
 
         [Fact]
