@@ -41,9 +41,9 @@ namespace MeowMur_Interpreater
                     // statement before it can be used.
                     for (int iLine = 0; iLine < lines.Length; iLine++)
                     {
-                        // Words are split on "-", and empty pieces are dropped, so "Meow--x" has
-                        // the same words as "Meow-x".
-                        string[] coms = lines[iLine].Split(new string[] { "-" }, StringSplitOptions.RemoveEmptyEntries);
+                        // Line breaks around a statement are trimmed, then words are split on "-",
+                        // and empty pieces are dropped, so "Meow--x" has the same words as "Meow-x".
+                        string[] coms = lines[iLine].Trim('\r', '\n').Split(new string[] { "-" }, StringSplitOptions.RemoveEmptyEntries);
                         if (coms.Length > 0)
                         {
                             // поиск варибалей

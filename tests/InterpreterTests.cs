@@ -50,7 +50,7 @@ namespace MeowMur_Interpreater.Tests
         public void ArgumentScriptCountsIntegerAndSetsBool()
         {
             string path = Script("Mur-n-MeowShMeow-n-MeowMeowShMeow-n-GrShMeow-n-MurMurShMeow-n-MurMurShMeow-n-GrSh"
-                + "Mur-b-MurShMeow-b-MeowMeowShMeow-b-GrShMeow-b-MurMurShMeow-b-GrSh\n");
+                + "\nMur-b-MurSh\nMeow-b-MeowMeowSh\r\nMeow-b-GrSh\nMeow-b-MurMurSh\nMeow-b-GrSh\n");
             Assert.Equal(Lines(path, "1", "-1", "true", "false"), Run("", path));
         }
 
