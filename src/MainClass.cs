@@ -21,7 +21,7 @@ namespace MeowMur_Interpreater
             else
             {
                 // With no argument, the script path is read from one typed console line.
-                AddressOfFile = @Console.ReadLine();
+                AddressOfFile = Console.ReadLine();
             }
 
 
